@@ -23,7 +23,7 @@ public class DecorationHandler : MonoBehaviour {
 		}else
 		{
 			ArtButtonsMovement(4f);
-			iTween.MoveTo(GameObject.Find("ArtBtn"),iTween.Hash("x",-10f,"y",0f,"time",1f,"delay",0f, "easetype", iTween.EaseType.easeOutBack,"oncomplete","AddDragToBrush","oncompletetarget",gameObject));
+			iTween.MoveTo(GameObject.Find("ArtBtn"),iTween.Hash("x",-10f,"y",0f,"time",1f,"delay",0f, "easetype", iTween.EaseType.easeOutBack,"oncomplete","","oncompletetarget",gameObject));
 		}
 	}
 
@@ -57,7 +57,7 @@ public class DecorationHandler : MonoBehaviour {
 	
 	void AddDragToBrush()
 	{
-		GameObject.Find ("PaintBrush").AddComponent<DraggableFillItem>();
+		GameObject.Find ("PaintBrush").AddComponent<DraggableFillItem>().ActionUpEvent += ColorPaintingDone;
 	}
 	
 	/// <summary>
@@ -88,7 +88,7 @@ public class DecorationHandler : MonoBehaviour {
 
 	void AddDragToArtBrush()
 	{
-		GameObject.Find ("ArtBrush").AddComponent<DraggableFillItem>();
+		GameObject.Find ("ArtBrush").AddComponent<DraggableFillItem>().ActionUpEvent += ArtDone;
 	}
 	void ArtButtonsMovement(float val)
 	{

@@ -16,7 +16,7 @@ public class PotBaking : MonoBehaviour {
 	void AddDragScript()
 	{
 		// Added in the oncomplete, so the pot becomes draggable only after it arrives.
-		potsArr [PotShapeHandler.selectedPot].AddComponent<DraggableFillItem> ();
+		potsArr [PotShapeHandler.selectedPot].AddComponent<DraggableFillItem> ().ActionUpEvent += () => SetPotPostion (potsArr [PotShapeHandler.selectedPot]);
 	}
 
 	/// <summary>
