@@ -34,7 +34,7 @@ public class MouldingHandler : MonoBehaviour {
 	void HammerClick()
 	{
 		// The button stays disabled for the coroutine's 1 s, so strikes cannot overlap; it is
-		// re-enabled before the scale change.
+		// re-enabled before the scale change, except after the fourth strike, while the hammer leaves.
 		hammerObj.GetComponent<tk2dButton>().enabled=false;
 		StartCoroutine(HammerAnimation());
 	}
@@ -45,7 +45,7 @@ public class MouldingHandler : MonoBehaviour {
 		hammerObj.GetComponent<Animator> ().enabled = true;
 		yield return new WaitForSeconds(1f);
 		hammerObj.GetComponent<Animator>().enabled = false;
-		hammerObj.GetComponent<tk2dButton>().enabled=true;
+		hammerObj.GetComponent<tk2dButton>().enabled=hammerCount<4;
 		// Each strike takes 0.25 off BigStone's y scale; from 1 it goes 0.75, 0.5, 0.25, then 0 on
 		// the fourth strike.
 		float newVal=GameObject.Find ("BigStone").transform.localScale.y-0.25f;
@@ -97,8 +97,8 @@ public class MouldingHandler : MonoBehaviour {
 	{
 		AdsManager.Instance.Show_Applovin_Interstitial ();
 		AdsManager.Instance.Update_Firebase_Analytics ("2_LevelSelection");
-		// The moulding stage sets the unlock count to 2.
-		SelectionHandler.TotalUnlockLevel = 2;
+		// The moulding stage raises the unlock count to 2; a replay keeps later stages unlocked.
+		SelectionHandler.TotalUnlockLevel = Mathf.Max (SelectionHandler.TotalUnlockLevel, 2);
 		SceneManager.LoadScene ("LevelSelection");
 	}
 

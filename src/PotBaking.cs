@@ -84,7 +84,7 @@ public class PotBaking : MonoBehaviour {
 	{
 		AdsManager.Instance.Show_Unity_Skippable ();
 		AdsManager.Instance.Update_Firebase_Analytics ("2_LevelSelection");
-		SelectionHandler.TotalUnlockLevel = 4;
+		SelectionHandler.TotalUnlockLevel = Mathf.Max (SelectionHandler.TotalUnlockLevel, 4);
 		SceneManager.LoadScene ("LevelSelection");
 
 	}

@@ -36,7 +36,7 @@ public class PotShapeHandler : MonoBehaviour {
 	{
 		AdsManager.Instance.Show_AdmobInterstitial ();
 		AdsManager.Instance.Update_Firebase_Analytics ("2_LevelSelection");
-		SelectionHandler.TotalUnlockLevel = 3;
+		SelectionHandler.TotalUnlockLevel = Mathf.Max (SelectionHandler.TotalUnlockLevel, 3);
 		SceneManager.LoadScene ("LevelSelection");
 	}
 		// Update is called once per frame

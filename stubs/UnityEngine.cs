@@ -198,6 +198,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Sin (float f) => (float)Math.Sin (f);
+		public static int Max (int a, int b) => Math.Max (a, b);
 	}
 
 	public static class Time

@@ -13,8 +13,10 @@ public class GameTests
 
 	static Vector3 At (string name) => GameObject.Find (name).transform.position;
 
-	static void AssertNextSceneUnlocks (int level)
+	// unlocked: how far the player had got before this stage.
+	static void AssertNextSceneUnlocks (int level, int unlocked = 1)
 	{
+		SelectionHandler.TotalUnlockLevel = unlocked;
 		Play ("click NextBtn");
 		Assert.Equal ("LevelSelection", Application.loadedLevelName);
 		Assert.Equal (level, SelectionHandler.TotalUnlockLevel);
@@ -69,6 +71,16 @@ public class GameTests
 	{
 		Play ("load Moulding", "wait 1", "click Hammer", "wait 0.5", "click Hammer", "wait 1");
 		Assert.Equal (0.75f, GameObject.Find ("BigStone").transform.localScale.y);
+	}
+
+	[Fact]
+	public void ReplayingAStageKeepsLaterStagesUnlocked ()
+	{
+		foreach (var stage in new[] { "Moulding", "PotShape", "PotBaking" })
+		{
+			Play ("load " + stage);
+			AssertNextSceneUnlocks (5, 5);
+		}
 	}
 
 	[Fact]
