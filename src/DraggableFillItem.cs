@@ -51,7 +51,7 @@ public class DraggableFillItem : MonoBehaviour
         Vector3 mousePostion = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(mousePostion) + offset;
         // z is forced to -1 each frame so the tool draws in front of the vehicle.
-        gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, (float)-1);
+        gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, -1f);
 
         // The fill tool is pinned at a fixed point, so dragging only drives the fill, not
         // placement.
@@ -99,7 +99,7 @@ public class DraggableFillItem : MonoBehaviour
     }
     void OnMouseUp()
     {
-        Cursor.visible = (true);
+        Cursor.visible = true;
         gameObject.GetComponent<tk2dSprite>().SortingOrder = Sortorder;
         iTween.Resume(gameObject);
 

@@ -12,7 +12,7 @@ public class MouldingHandler : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		hammerObj=GameObject.Find("Hammer").gameObject;
+		hammerObj=GameObject.Find("Hammer");
 		iTween.MoveTo(hammerObj,iTween.Hash("x",1f,"y",1f,"time",1f,"easetype", iTween.EaseType.easeOutBack,"oncomplete","","oncompletetarget",gameObject));
 	}	
 

@@ -31,7 +31,6 @@ namespace UnityEngine
 		public string name;
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; }
-		public GameObject gameObject => this;
 
 		public GameObject (string name, params Type[] components)
 		{
