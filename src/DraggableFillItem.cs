@@ -58,21 +58,21 @@ public class DraggableFillItem : MonoBehaviour
         if (name == "TouchObj")
         {
             gameObject.transform.position = new Vector3(0, -1.63f, 0);
-            GameObject soil = PotShapeHandler.Instance.potsArr[PotShapeHandler.selectedPot];
+            GameObject pot = PotShapeHandler.Instance.potsArr[PotShapeHandler.selectedPot];
 
             // Each drag frame adds 0.005 to both bar and pot scale, so from scale 0 about 200
             // frames reach 1.
-            if (soil.transform.localScale.x < 1)
+            if (pot.transform.localScale.x < 1)
             {
                 GameObject.Find("ProgressBar").GetComponent<Slider>().value = GameObject.Find("ProgressBar").GetComponent<Slider>().value + .005f;
-                soil.transform.localScale = new Vector3(soil.transform.localScale.x + .005f, soil.transform.localScale.y + .005f, 1);
+                pot.transform.localScale = new Vector3(pot.transform.localScale.x + .005f, pot.transform.localScale.y + .005f, 1);
             }
             else
             {
                 // Clamps both bar and pot to full, then removes this component so later drags
                 // neither fill nor snap back.
                 GameObject.Find("ProgressBar").GetComponent<Slider>().value = 1;
-                soil.transform.localScale = Vector3.one;
+                pot.transform.localScale = Vector3.one;
                 PotShapeHandler.Instance.MoveButtonToScreen();
                 Destroy(GetComponent<DraggableFillItem>());
             }
